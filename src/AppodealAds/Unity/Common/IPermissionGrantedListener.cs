@@ -1,0 +1,14 @@
+namespace AppodealAds.Unity.Common {
+
+	/// <summary>
+	/// Receives the result codes of the two runtime permission requests.
+	/// </summary>
+	public interface IPermissionGrantedListener {
+
+		void writeExternalStorageResponse(int result);
+
+		void accessCoarseLocationResponse(int result);
+
+	}
+
+}

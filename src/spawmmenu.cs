@@ -1,0 +1,46 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Menu background spawner: it spawns when the player touches its 2D trigger and caps the number of
+/// "BlockMenu" objects.
+/// </summary>
+public class spawmmenu : MonoBehaviour
+{
+    public GameObject[] Prefabs;
+    public GameObject[] block;
+
+    void FixedUpdate()
+    {
+        // This searches the whole scene every physics step. Once there are 10 or more, one entry
+        // is destroyed per step; the order FindGameObjectsWithTag returns is not guaranteed to be
+        // spawn order.
+        block = GameObject.FindGameObjectsWithTag("BlockMenu");
+        if (block.Length >= 10)
+        {
+            Destroy(block[0]);
+        }
+    }
+
+    private void Generation(Vector3 centre, float radius)
+    {
+        int prefabIndex = Random.Range(0, Prefabs.Length);
+        // OverlapSphere only detects 3D colliders, so a 2D-only block already at the spot does not
+        // stop another prefab being spawned.
+        Collider[] colliders = Physics.OverlapSphere(centre, radius);
+        if (colliders.Length == 0)
+        {
+            Instantiate(Prefabs[prefabIndex], centre, Quaternion.identity);
+        }
+    }
+
+    void OnTriggerEnter2D(Collider2D col)
+    {
+        if (col.tag == "Player")
+        {
+            // Spawns 13 units above this object, at x = 0.
+            Generation(new Vector3(0, transform.position.y + 13, 0), 1);
+
+        }
+    }
+}
