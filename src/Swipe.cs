@@ -67,10 +67,11 @@ public class Swipe : MonoBehaviour
 				nearestPos = distance;
 				selectedPanID = i;
 			}
-			// scale is computed but not used. Both axes ease towards scaleOffset instead.
+			// The nearer the page, the larger it is: full size in front, half size far off. Both axes ease
+			// towards that scale.
 			float scale = Mathf.Clamp(1 / (distance / panOffset) * scaleOffset, 0.5f, 1f);
-			pansScale[i].x = Mathf.SmoothStep(instPans[i].transform.localScale.x, scaleOffset, 6f * Time.fixedDeltaTime);
-			pansScale[i].y = Mathf.SmoothStep(instPans[i].transform.localScale.y, scaleOffset, 6f * Time.fixedDeltaTime);
+			pansScale[i].x = Mathf.SmoothStep(instPans[i].transform.localScale.x, scale, 6f * Time.fixedDeltaTime);
+			pansScale[i].y = Mathf.SmoothStep(instPans[i].transform.localScale.y, scale, 6f * Time.fixedDeltaTime);
 			instPans[i].transform.localScale = pansScale[i];
 		}
 		float scrollVelocity = Mathf.Abs(scrollRect.velocity.x);
