@@ -149,6 +149,10 @@ namespace UnityEngine
         {
             Component copy = (Component)MemberwiseClone();
             copy.gameObject = owner;
+            if (copy is MonoBehaviour script)
+            {
+                script.awoken = script.started = false;
+            }
             return copy;
         }
     }
