@@ -34,7 +34,7 @@ public class SpawnMap : MonoBehaviour
     private void Generation(Vector3 centre, float radius)
     {
         int prefabIndex = Random.Range(0, Prefabs.Length);
-        Collider[] colliders = Physics.OverlapSphere(centre, radius);
+        Collider2D[] colliders = Physics2D.OverlapCircleAll(centre, radius);
         if (colliders.Length == 0)
         {
             Instantiate(Prefabs[prefabIndex], centre, Quaternion.identity);
@@ -45,8 +45,8 @@ public class SpawnMap : MonoBehaviour
     {
         if (col.tag == "Player")
         {
-            // Spawns 41 units above this trigger, at x = 1 and z = 1. The 1-unit OverlapSphere
-            // check skips the spawn if any 3D collider is there.
+            // Spawns 41 units above this trigger, at x = 1 and z = 1. The 1-unit OverlapCircleAll
+            // check skips the spawn if any 2D collider is there.
             Generation(new Vector3(1, transform.position.y + 41, 1), 1);
 
         }

@@ -25,9 +25,8 @@ public class spawmmenu : MonoBehaviour
     private void Generation(Vector3 centre, float radius)
     {
         int prefabIndex = Random.Range(0, Prefabs.Length);
-        // OverlapSphere only detects 3D colliders, so a 2D-only block already at the spot does not
-        // stop another prefab being spawned.
-        Collider[] colliders = Physics.OverlapSphere(centre, radius);
+        // A 2D block already at the spot stops another prefab being spawned.
+        Collider2D[] colliders = Physics2D.OverlapCircleAll(centre, radius);
         if (colliders.Length == 0)
         {
             Instantiate(Prefabs[prefabIndex], centre, Quaternion.identity);

@@ -44,6 +44,8 @@ public class GameTests
         Run("tap StartGame", "step 3");
     }
 
+    /// <summary>The trigger moves on up the map, past the block it spawned last.</summary>
+    static void Climb(string trigger) => GameObject.Find(trigger).transform.position += new Vector3(0, 2, 0);
     static bool Shown(string name) => GameObject.Find(name) != null;
     static string Text(string name) => GameObject.Find(name).GetComponent<Text>().text;
     static int Pref(string key) => PlayerPrefs.GetInt(key);
@@ -134,11 +136,12 @@ public class GameTests
         Menu();
         Run("pass spawmmenu spawmmenu");
         Assert.Empty(GameObject.FindGameObjectsWithTag("BlockMenu"));
-        Run("pass spawmmenu");
+        Run("pass spawmmenu", "pass spawmmenu");
         GameObject oldest = GameObject.FindGameObjectsWithTag("BlockMenu").Single();
         Assert.Equal(13, oldest.transform.position.y);
         for (int i = 0; i < 10; i++)
         {
+            Climb("spawmmenu");
             Run("pass spawmmenu");
         }
         Run("step 1");
@@ -226,11 +229,12 @@ public class GameTests
     public void Map_SpawnsAheadCapsAtEightAndClearsForTheCountdown()
     {
         Play();
-        Run("pass SpawnMap");
+        Run("pass SpawnMap", "pass SpawnMap");
         GameObject oldest = GameObject.FindGameObjectsWithTag("Block").Single();
         Assert.Equal(41, oldest.transform.position.y);
         for (int i = 0; i < 8; i++)
         {
+            Climb("SpawnMap");
             Run("pass SpawnMap");
         }
         Run("step 2");

@@ -104,18 +104,14 @@ namespace UnityEngine
         }
     }
 
-    public static class Physics
+    public static class Physics2D
     {
-        /// <summary>The 3D colliders of active objects within radius of position.</summary>
-        public static Collider[] OverlapSphere(Vector3 position, float radius)
+        /// <summary>The enabled 2D colliders of active objects whose position lies within radius of point.</summary>
+        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius)
         {
-            return Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>())
-                .Where(c => Vector3.Distance(c.transform.position, position) <= radius).ToArray();
+            return Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider2D>())
+                .Where(c => c.enabled && Vector3.Distance((Vector2)c.transform.position, point) <= radius).ToArray();
         }
-    }
-
-    public class Collider : Component
-    {
     }
 
     public class Collider2D : Behaviour
