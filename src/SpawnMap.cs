@@ -12,6 +12,8 @@ public class SpawnMap : MonoBehaviour
     void FixedUpdate()
     {
         block = GameObject.FindGameObjectsWithTag("Block");
+        // The lowest block spawned first; FindGameObjectsWithTag keeps no spawn order.
+        System.Array.Sort(block, (a, b) => a.transform.position.y.CompareTo(b.transform.position.y));
         if (block.Length >= 8)
         {
         Destroy(block[0]);

@@ -12,10 +12,10 @@ public class spawmmenu : MonoBehaviour
 
     void FixedUpdate()
     {
-        // This searches the whole scene every physics step. Once there are 10 or more, one entry
-        // is destroyed per step; the order FindGameObjectsWithTag returns is not guaranteed to be
-        // spawn order.
+        // This searches the whole scene every physics step. Once there are 10 or more, the lowest,
+        // which spawned first, is destroyed per step; FindGameObjectsWithTag keeps no spawn order.
         block = GameObject.FindGameObjectsWithTag("BlockMenu");
+        System.Array.Sort(block, (a, b) => a.transform.position.y.CompareTo(b.transform.position.y));
         if (block.Length >= 10)
         {
             Destroy(block[0]);
