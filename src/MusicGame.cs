@@ -35,12 +35,14 @@ public class MusicGame : MonoBehaviour
             AudioListener.volume = BM + 0.005f;
             BM = BM + 0.005f;
         }
-        // While StopGame is 1, the volume fades down by 0.005 per step from 0.3, reaching zero
-        // after 60 steps.
+        // While StopGame is 1, the volume fades down by 0.005 per step from its level at the stop,
+        // 0.3 after the fade-in, reaching zero after 60 steps and staying there.
         if (PlayerPrefs.GetInt("VolumeOnOff") == 0 && PlayerPrefs.GetInt("StopGame") == 1)
         {
-            AudioListener.volume = EM - 0.005f;
-            EM = EM - 0.005f;
+            AudioListener.volume = Mathf.Max(EM - 0.005f, 0);
+            EM = Mathf.Max(EM - 0.005f, 0);
         }
+        if (PlayerPrefs.GetInt("StopGame") == 0)
+            EM = AudioListener.volume;
     }
 }

@@ -83,6 +83,11 @@ namespace UnityEngine
             return Math.Abs(f);
         }
 
+        public static float Max(float a, float b)
+        {
+            return Math.Max(a, b);
+        }
+
         /// <summary>Eases from "from" to "to" as t goes from 0 to 1.</summary>
         public static float SmoothStep(float from, float to, float t)
         {
