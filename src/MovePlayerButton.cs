@@ -15,13 +15,13 @@ public class MovePlayerButton : MonoBehaviour
     {
         // pos still holds its default zero vector here, so the depth used is the camera's distance
         // to the world origin.
-        float stepDidtance = Vector3.Distance(pos, Camera.main.transform.position);
-        leftBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, stepDidtance)).x;
-        rightBorder = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, stepDidtance)).x;
-        topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, stepDidtance)).y;
+        float distance = Vector3.Distance(pos, Camera.main.transform.position);
+        leftBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, distance)).x;
+        rightBorder = Camera.main.ViewportToWorldPoint(new Vector3(1, 0, distance)).x;
+        topBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 1, distance)).y;
         // The bottom-left and top viewport corners at that depth give the visible world rectangle
         // used for clamping.
-        bottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, stepDidtance)).y;
+        bottomBorder = Camera.main.ViewportToWorldPoint(new Vector3(0, 0, distance)).y;
     }
 
 
