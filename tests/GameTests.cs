@@ -10,7 +10,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job, each driving the example's scenes with the player's actions.</summary>
+/// <summary>Tests of what the game does, each driving the example's scenes with the player's actions.</summary>
 public class GameTests
 {
     readonly StringWriter screen = new StringWriter();

@@ -1,5 +1,5 @@
 // Stand-in for the Google Play Games plugin's types that src/GooglePlayGames and src/Com name.
-// Declarations only: no job calls those interfaces.
+// Declarations only: nothing calls those interfaces.
 namespace GooglePlayGames
 {
     public interface PlatformConfiguration { }
